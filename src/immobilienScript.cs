@@ -218,9 +218,9 @@ public class immobilienScript : MonoBehaviour
 			kill = kills[i];	
 			platformScript pS_ = (platformScript)kill.GetComponent("platformScript");
 
-			// player 0 limits detachment to platforms with player == 0; other platforms keep their
+			// Only the player's own incomplete platforms are detached; other platforms keep their
 			// roomID.
-			if (pS_.player==0 && pS_.complete==false)
+			if (pS_.player && pS_.complete==false)
 				pS_.roomID=-1;				
 		}
 

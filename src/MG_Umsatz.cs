@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MG_Umsatz : MonoBehaviour
+{
+	public gameScript gS_;
+	public GameObject[] objects;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class bueroScript : MonoBehaviour
+{
+	public engineScript selectedEngineScript;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class forschungScript : MonoBehaviour
+{
+	public GameObject prefabAktiveForschung;
+}

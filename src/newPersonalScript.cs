@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// Fotos der Bewerber
+public class newPersonalScript : MonoBehaviour
+{
+	public Sprite[] fotosSprite;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class objectScript : MonoBehaviour
+{
+	public int typ;
+}

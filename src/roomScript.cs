@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class roomScript : MonoBehaviour
+{
+	public void RoomAbreissen()
+	{
+		Destroy(gameObject);
+	}
+}
