@@ -8,8 +8,16 @@ using System.IO;
 
 public static class ES2
 {
-    static readonly Type[] types = { typeof(int), typeof(long), typeof(float), typeof(bool), typeof(string) };
-    static Dictionary<string, Dictionary<string, object>> cache = new Dictionary<string, Dictionary<string, object>>();
+    internal static readonly Type[] types = { typeof(int), typeof(long), typeof(float), typeof(bool), typeof(string) };
+    static Dictionary<string, Dictionary<string, Entry>> cache = new Dictionary<string, Dictionary<string, Entry>>();
+
+    /// <summary>A stored value and the type it was written as (an array's element type and isArray).</summary>
+    internal struct Entry
+    {
+        public Type type;
+        public bool isArray;
+        public object value;
+    }
 
     public static bool Exists(string path)
     {
@@ -27,12 +35,12 @@ public static class ES2
 
     static string FullPath(string file) => Path.Combine(UnityEngine.Application.persistentDataPath, file);
 
-    internal static Dictionary<string, object> Load(string file)
+    internal static Dictionary<string, Entry> Load(string file)
     {
         string full = FullPath(file);
-        if (cache.TryGetValue(full, out Dictionary<string, object> values))
+        if (cache.TryGetValue(full, out Dictionary<string, Entry> values))
             return values;
-        values = new Dictionary<string, object>();
+        values = new Dictionary<string, Entry>();
         using (BinaryReader r = new BinaryReader(File.OpenRead(full)))
         {
             for (int n = r.ReadInt32(); n > 0; n--)
@@ -43,34 +51,30 @@ public static class ES2
                 Array a = Array.CreateInstance(type, Math.Max(count, 0));
                 for (int i = 0; i < a.Length; i++)
                     a.SetValue(ReadValue(r, type), i);
-                values[tag] = count < 0 ? ReadValue(r, type) : a;
+                values[tag] = new Entry { type = type, isArray = count >= 0, value = count < 0 ? ReadValue(r, type) : a };
             }
         }
         return cache[full] = values;
     }
 
-    internal static void Save(string file, Dictionary<string, object> values)
+    internal static void Save(string file, Dictionary<string, Entry> values)
     {
         string full = FullPath(file);
         Directory.CreateDirectory(Path.GetDirectoryName(full));
         using (BinaryWriter w = new BinaryWriter(File.Create(full)))
         {
             w.Write(values.Count);
-            foreach (KeyValuePair<string, object> kv in values)
+            foreach (KeyValuePair<string, Entry> kv in values)
             {
-                Array a = kv.Value as Array;
-                Type type = a != null ? a.GetType().GetElementType() : kv.Value.GetType();
-                int code = Array.IndexOf(types, type);
-                if (code < 0)
-                    throw new NotSupportedException("ES2: cannot store " + type.Name + " under '" + kv.Key + "'");
+                Array a = kv.Value.isArray ? (Array)kv.Value.value : new[] { kv.Value.value };
                 w.Write(kv.Key);
-                w.Write((byte)code);
-                w.Write(a != null ? a.Length : -1);
-                foreach (object v in a ?? new[] { kv.Value })
+                w.Write((byte)Array.IndexOf(types, kv.Value.type));
+                w.Write(kv.Value.isArray ? a.Length : -1);
+                foreach (object v in a)
                     WriteValue(w, v);
             }
         }
-        cache[full] = new Dictionary<string, object>(values);
+        cache[full] = new Dictionary<string, Entry>(values);
     }
 
     static object ReadValue(BinaryReader r, Type type)
@@ -102,13 +106,16 @@ public static class ES2
 public class ES2Writer : IDisposable
 {
     string file;
-    Dictionary<string, object> values = new Dictionary<string, object>();
+    Dictionary<string, ES2.Entry> values = new Dictionary<string, ES2.Entry>();
 
     public static ES2Writer Create(string file) => new ES2Writer { file = file };
 
-    public void Write<T>(T value, string tag) => values[tag] = value;
+    public void Write<T>(T value, string tag) => values[tag] = new ES2.Entry { type = Stored<T>(tag), value = value };
 
-    public void Write<T>(T[] value, string tag) => values[tag] = value.Clone();
+    public void Write<T>(T[] value, string tag) => values[tag] = new ES2.Entry { type = Stored<T>(tag), isArray = true, value = value.Clone() };
+
+    static Type Stored<T>(string tag) => Array.IndexOf(ES2.types, typeof(T)) >= 0 ? typeof(T) : throw new NotSupportedException("ES2: cannot store " + typeof(T).Name + " under '" + tag + "'");
+
 
     /// <summary>Replaces the file with what this writer holds.</summary>
     public void Save() => ES2.Save(file, values);
@@ -118,17 +125,22 @@ public class ES2Writer : IDisposable
 
 public class ES2Reader : IDisposable
 {
-    Dictionary<string, object> values;
+    Dictionary<string, ES2.Entry> values;
 
     public static ES2Reader Create(string file) => new ES2Reader { values = ES2.Load(file) };
 
-    public T Read<T>(string tag) => Get(tag) is T v && !(v is Array) ? v : throw WrongType<T>(tag);
+    public T Read<T>(string tag) => (T)Get(tag, typeof(T), false);
 
-    public T[] ReadArray<T>(string tag) => Get(tag) is T[] a ? (T[])a.Clone() : throw WrongType<T[]>(tag);
+    public T[] ReadArray<T>(string tag) => (T[])((T[])Get(tag, typeof(T), true)).Clone();
 
-    object Get(string tag) => values.TryGetValue(tag, out object v) ? v : throw new KeyNotFoundException("ES2: no tag '" + tag + "'");
-
-    Exception WrongType<T>(string tag) => new InvalidCastException("ES2: tag '" + tag + "' holds " + values[tag].GetType().Name + ", not " + typeof(T).Name);
+    object Get(string tag, Type type, bool isArray)
+    {
+        if (!values.TryGetValue(tag, out ES2.Entry e))
+            throw new KeyNotFoundException("ES2: no tag '" + tag + "'");
+        if (e.type != type || e.isArray != isArray)
+            throw new InvalidCastException("ES2: tag '" + tag + "' holds " + e.type.Name + (e.isArray ? "[]" : "") + ", not " + type.Name + (isArray ? "[]" : ""));
+        return e.value;
+    }
 
     public void Dispose() { }
 }
