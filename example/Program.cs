@@ -75,6 +75,9 @@ public static class Program
             default:
                 throw new ArgumentException("unknown command " + w[0]);
         }
+        // A command happens within a frame: its Destroy calls and scene load take effect at its end.
+        if (w[0] != "frames")
+            Engine.EndFrame();
     }
 
     static string Rest(string line, int words)

@@ -17,8 +17,10 @@ public static class Game
 
     public static mainScript Main => Get<mainScript>();
 
+    /// <summary>A new scene; a LoadGame flag left by an earlier test's move is cleared first.</summary>
     public static void Load(string scene = "scene001")
     {
+        PlayerPrefs.SetInt("LoadGame", -1);
         SceneManager.LoadScene(scene);
         Engine.EndFrame();
     }

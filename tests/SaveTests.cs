@@ -145,7 +145,8 @@ public class SaveTests
         Game.Main.money = 99;
         Game.Get<saveScript>().SaveBuffer(99);
 
-        Game.Load();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("scene001");
+        Engine.EndFrame();
         Game.Frames(1);
         Assert.Equal(99, Game.Main.money);
         Assert.Equal(-1, PlayerPrefs.GetInt("LoadGame", -1));
