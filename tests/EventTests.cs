@@ -133,6 +133,12 @@ public class EventTests
         Assert.Contains("Plattform eingestellt: " + retiring.platformName, News.nachrichten);
         Assert.Contains("Colortech stellt die Plattform " + retiring.platformName + " ein.", History.history);
         Assert.Equal(100f, GameObject.FindGameObjectsWithTag("Platform").Sum(p => p.GetComponent<platformScript>().marketshare), 2);
+
+        platformScript onMarket = Game.Get<logicScript>().scriptPlatforms.First(p => !p.removed);
+        (int sold, int soldRetired) = (onMarket.verkauftInsgesamt, retiring.verkauftInsgesamt);
+        Game.Until(5, 10);
+        Assert.Equal(sold + onMarket.verkaufteEinheitenOriginal / 120, onMarket.verkauftInsgesamt);
+        Assert.Equal(soldRetired, retiring.verkauftInsgesamt);
     }
 
     [Fact]

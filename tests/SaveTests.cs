@@ -49,6 +49,7 @@ public class SaveTests
         mS_.jbUmsatzVerkauf = 7000000000;
         platformScript mine = Game.Spawn<platformScript>("Konsole", "Platform");
         (mine.ID, mine.player, mine.complete, mine.platformName, mine.medium, mine.speicher, mine.qualitaet, mine.umsatz) = (90, true, true, "Meine Konsole", 1, 4, 70, 5000000000);
+        mine.design = 2;
         mine.maxSize = mine.GetMaxSize();
         mS_.myPlatform = 90;
         platformScript project = Game.Spawn<platformScript>("Projekt", "Platform_InWork");
@@ -83,7 +84,9 @@ public class SaveTests
 
         Assert.Equal(saved, Snapshot());
         Assert.Equal(rivalName, Game.Get<platformScript>("PLATFORM_6").platformName);
-        Assert.Equal("Meine Konsole", Game.Get<platformScript>("PLATFORM_90").platformName);
+        platformScript loaded = Game.Get<platformScript>("PLATFORM_90");
+        Assert.Equal("Meine Konsole", loaded.platformName);
+        Assert.Same(loaded.pics[2], loaded.pic_sprite);
         Assert.Same(Game.Get<newPersonalScript>().fotosSprite[3], Game.Get<freePersonalScript>("freePersonal(Clone)").fotoSprite);
     }
 
