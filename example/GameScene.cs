@@ -1,6 +1,5 @@
 // The scene that the Unity editor would hold: the objects, prefabs and inspector values the scripts
 // expect. Build() runs for every scene SceneManager loads; the scenes differ only by name here.
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -228,7 +228,7 @@ namespace UnityEngine
     public static class Engine
     {
         public const float frameTime = 1f / 30f;
-        public static float time;
+        internal static float time;
         internal static List<GameObject> scene = new List<GameObject>();
         internal static List<Object> destroyQueue = new List<Object>();
         internal static string pendingScene;
