@@ -482,15 +482,16 @@ public partial class saveScript : MonoBehaviour{
 				// from the current mS_.anzFeatures.
 				scr.features = reader.ReadArray<bool>("engine_features_" + a);
 				// When the lengths differ, the saved flags are copied to the front of a new array
-				// of the current size. Any added positions start false. For example, 40 saved
-				// flags with anzFeatures 45 gives indices 0–39 from the save and 40–44 false.
+				// of the current size. Any added positions start false and saved flags past the
+				// current size are dropped. For example, 40 saved flags with anzFeatures 45 gives
+				// indices 0–39 from the save and 40–44 false.
 				if( scr.features.Length != mS_.anzFeatures){
 					var old =(bool[]) new bool[scr.features.Length];
 					for(var b2= 0; b2 < old.Length; b2++){
 						old[b2] = scr.features[b2];
 					}
 					scr.features = new bool[mS_.anzFeatures];
-					for(var b2= 0; b2 < old.Length; b2++){
+					for(var b2= 0; b2 < old.Length && b2 < scr.features.Length; b2++){
 						scr.features[b2] = old[b2];
 					}
 				}

@@ -89,6 +89,27 @@ public class SaveTests
         Assert.Same(Game.Get<newPersonalScript>().fotosSprite[3], Game.Get<freePersonalScript>("freePersonal(Clone)").fotoSprite);
     }
 
+    [Theory]
+    [InlineData(40)]
+    [InlineData(60)]
+    public void EngineFeaturesLoadIntoTheCurrentFeatureCount(int anzFeatures)
+    {
+        Game.Load();
+        Game.Frames(1);
+        engineScript engine = Game.Spawn<engineScript>("Engine", "Engine");
+        (engine.ID, engine.features) = (50, new bool[53]);
+        engine.features[39] = engine.features[52] = true;
+        Game.Get<saveScript>().SaveBuffer(2);
+
+        Game.Load();
+        Game.Main.anzFeatures = anzFeatures;
+        Game.Get<saveScript>().LoadBuffer(2);
+        Game.Frames(1);
+        bool[] features = Game.Get<engineScript>("ENGINE_50").features;
+        Assert.Equal(anzFeatures, features.Length);
+        Assert.Equal(new[] { 39, 52 }.Where(i => i < anzFeatures), Enumerable.Range(0, anzFeatures).Where(i => features[i]));
+    }
+
     [Fact]
     public void SlotWrittenTwiceHoldsOnlyTheSecondSave()
     {
