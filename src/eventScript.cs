@@ -1932,9 +1932,10 @@ public class eventScript : MonoBehaviour
     /// </summary>
     public IEnumerator RemovePlatform(string c)
     {
-        // correctDate is copied before yielding, because the rest of Events() runs in the same
-        // frame, keeps calling CheckYear, and overwrites the field.
+        // correctDate and mBuffer are copied before yielding, because the rest of Events() runs in
+        // the same frame, keeps calling CheckYear and ReplaceText, and overwrites the fields.
         bool cr_ = correctDate;
+        string mB_ = mBuffer;
         // Waits one frame so that platforms added in this same pass already exist before the
         // lookup and share recalculation.
         yield return null;
@@ -1954,7 +1955,7 @@ public class eventScript : MonoBehaviour
             if (cr_)
             {
                 ifS_.AddNachrichtSize(tS_.text[492], pS.platformName, pS.pic_sprite, 64);
-                lS_.AddHistory(mBuffer);
+                lS_.AddHistory(mB_);
             }
             GameObject[] array = null;
             // Contract games (tagged "Auftragsspiel") bound to the retired platform are reassigned

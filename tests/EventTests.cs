@@ -142,6 +142,17 @@ public class EventTests
     }
 
     [Fact]
+    public void TwoRetirementsInOneMonthEachWriteTheirOwnHistory()
+    {
+        Game.StartAt(6, 10);
+        Game.Frames(3);
+        Game.Until(6, 11);
+        Game.Frames(2);
+        Assert.Contains(Game.Get<textScript>().publisher[23] + " stellt die Plattform " + Game.Get<platformScript>("PLATFORM_39").platformName + " ein.", History.history);
+        Assert.Contains("Commander stellt die Plattform " + Game.Get<platformScript>("PLATFORM_40").platformName + " ein.", History.history);
+    }
+
+    [Fact]
     public void EventDialogYesClosesIt()
     {
         Game.Load();
