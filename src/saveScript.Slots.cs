@@ -149,14 +149,14 @@ public partial class saveScript : MonoBehaviour{
 		/// Writes exactly what LoadNPCs reads for every object tagged "NPC".
 		/// </summary>
 		public virtual  void SaveNPCs ( ES2Writer writer ){
-			var a  = (int)0;
+			var a  = 0;
 			var npcs  = GameObject.FindGameObjectsWithTag("NPC");
 			writer.Write(npcs.Length, "npc_anzahl");
-			foreach( var playerObject  in  npcs ){
-				var scr  = (npcScript) playerObject.GetComponent(typeof(npcScript));
-				var i  =(int[]) new int[ 8];
-				var s  =(string[]) new string[ 1];
-				var b  =(bool[]) new bool[ 3];
+			foreach( var obj  in  npcs ){
+				var scr  = (npcScript) obj.GetComponent(typeof(npcScript));
+				var i  = new int[ 8];
+				var s  = new string[ 1];
+				var b  = new bool[ 3];
 				i[0] = scr.ID;
 				i[1] = scr.entwickelteSpiele;
 				i[2] = scr.firmenwert;
@@ -178,10 +178,10 @@ public partial class saveScript : MonoBehaviour{
 		}
 
 		public virtual  void SaveGames ( ES2Writer writer ){
-			var a  = (int)0;
+			var a  = 0;
 			var games  = GameObject.FindGameObjectsWithTag("Game");
-			foreach( var playerObject  in  games ){
-				var scr  = (gameScript) playerObject.GetComponent(typeof(gameScript));
+			foreach( var obj  in  games ){
+				var scr  = (gameScript) obj.GetComponent(typeof(gameScript));
 				writer.Write(scr.roomID, "game_roomID_" + a);
 				writer.Write(scr.gameName, "game_gameName_" + a);
 				writer.Write(scr.npcID, "game_npcID_" + a);
@@ -198,8 +198,8 @@ public partial class saveScript : MonoBehaviour{
 		/// roomID tag, creating each game from prefab 2.
 		/// </summary>
 		public virtual  void LoadGames ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
+			var a  = 0;
+			GameObject obj = null;
 			while (ES2.Exists(filename + "?tag=game_roomID_" + a)){
 				obj = (GameObject)Instantiate(mS_.prefabs[2], new Vector3(0,0,0), Quaternion.identity);
 				var scr  = (gameScript) obj.GetComponent(typeof(gameScript));

@@ -13,17 +13,16 @@ public partial class saveScript : MonoBehaviour{
 		/// together.
 		/// </summary>
 		public virtual  void SaveFreePersonal ( ES2Writer writer ){
-			var a  = (int)0;
-			a = 0;
+			var a  = 0;
 			var freePersonal  = GameObject.FindGameObjectsWithTag("freePersonal");
 			// The count is written before the entries because LoadFreePersonal reads exactly this
 			// many indices and has no other way to find the end.
 			writer.Write(freePersonal.Length, "freePersonal_anzahl");
-			foreach( var playerObject  in  freePersonal ){
-				var scr  = (freePersonalScript) playerObject.GetComponent(typeof(freePersonalScript));
-				var i  =(int[]) new int[ 7];
-				var f  =(float[]) new float[ 7];
-				var s  =(string[]) new string[ 1];
+			foreach( var obj  in  freePersonal ){
+				var scr  = (freePersonalScript) obj.GetComponent(typeof(freePersonalScript));
+				var i  = new int[ 7];
+				var f  = new float[ 7];
+				var s  = new string[ 1];
 				i[0] = scr.ID;
 				i[1] = scr.quality;
 				i[2] = scr.slot;
@@ -53,14 +52,13 @@ public partial class saveScript : MonoBehaviour{
 		/// in the scene, so it expects a scene without them.
 		/// </summary>
 		public virtual  void LoadFreePersonal ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
-			var i  =(int[]) new int[ 7];
-			var f  =(float[]) new float[ 7];
-			var s  =(string[]) new string[ 1];
+			var a  = 0;
+			GameObject obj = null;
+			var i  = new int[ 7];
+			var f  = new float[ 7];
+			var s  = new string[ 1];
 
 			var count  = reader.Read<int>("freePersonal_anzahl");
-			a = 0;
 			while (a < count){
 				i = reader.ReadArray<int>("freePersonal_dataI_" + a);
 				f = reader.ReadArray<float>("freePersonal_dataF_" + a);
@@ -94,13 +92,12 @@ public partial class saveScript : MonoBehaviour{
 		/// must already exist in the scene and overwrites their fields.
 		/// </summary>
 		public virtual  void LoadNPCs ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
-			var i  =(int[]) new int[ 8];
-			var s  =(string[]) new string[ 1];
-			var b  =(bool[]) new bool[ 3];
+			var a  = 0;
+			GameObject obj = null;
+			var i  = new int[ 8];
+			var s  = new string[ 1];
+			var b  = new bool[ 3];
 			var count  = reader.Read<int>("npc_anzahl");
-			a = 0;
 			while (a < count){
 				i = reader.ReadArray<int>("npc_dataI_" + a);
 				s = reader.ReadArray<string>("npc_dataS_" + a);
@@ -131,11 +128,10 @@ public partial class saveScript : MonoBehaviour{
 		/// is stored; LoadForschung finds the end by the first missing index.
 		/// </summary>
 		public virtual  void SaveForschung ( ES2Writer writer ){
-			var a  = (int)0;
+			var a  = 0;
 			var forschung  = GameObject.FindGameObjectsWithTag("Forschung");
-			a = 0;
-			foreach( var playerObject  in  forschung ){
-				var scr  = (aktiveForschungScript) playerObject.GetComponent(typeof(aktiveForschungScript));
+			foreach( var obj  in  forschung ){
+				var scr  = (aktiveForschungScript) obj.GetComponent(typeof(aktiveForschungScript));
 
 				writer.Write(scr.ID, "forschung_ID_" + a);
 				writer.Write(scr.roomID, "forschung_roomID_" + a);
@@ -153,10 +149,9 @@ public partial class saveScript : MonoBehaviour{
 		/// 100. With 3 saved entries it creates them from indices 0–2, then returns at index 3.
 		/// </summary>
 		public virtual  void LoadForschung ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
+			var a  = 0;
+			GameObject obj = null;
 
-			a = 0;
 			// auto is declared outside the loop. An entry without the automatic tag therefore gets
 			// the value read for the entry before it, or false if no earlier entry had one.
 			var auto = false;
@@ -191,11 +186,10 @@ public partial class saveScript : MonoBehaviour{
 		}
 
 		public virtual  void SaveAuftragsspiele ( ES2Writer writer ){
-			var a  = (int)0;
+			var a  = 0;
 			var auftragsspiel  = GameObject.FindGameObjectsWithTag("Auftragsspiel");
-			a = 0;
-			foreach( var playerObject  in  auftragsspiel ){
-				var scr  = (auftragsspielScript) playerObject.GetComponent(typeof(auftragsspielScript));
+			foreach( var obj  in  auftragsspiel ){
+				var scr  = (auftragsspielScript) obj.GetComponent(typeof(auftragsspielScript));
 
 				writer.Write(scr.ID, "auftragsspiel_ID_" + a);
 				writer.Write(scr.gehalt, "auftragsspiel_gehalt_" + a);
@@ -216,10 +210,9 @@ public partial class saveScript : MonoBehaviour{
 		/// tag, at most 100 entries.
 		/// </summary>
 		public virtual  void LoadAuftragsspiele ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
+			var a  = 0;
+			GameObject obj = null;
 
-			a = 0;
 			// platform lives outside the loop, so an entry without a platform tag takes the
 			// previous entry's platform, or 0 for the first.
 			var platform = 0;
@@ -260,11 +253,10 @@ public partial class saveScript : MonoBehaviour{
 		/// index numbers in one file without overwriting each other.
 		/// </summary>
 		public virtual  void SaveAuftraege ( ES2Writer writer ){
-			var a  = (int)0;
+			var a  = 0;
 			var auftrag  = GameObject.FindGameObjectsWithTag("Auftrag");
-			a = 0;
-			foreach( var playerObject  in  auftrag ){
-				var scr  = (auftragScript) playerObject.GetComponent(typeof(auftragScript));
+			foreach( var obj  in  auftrag ){
+				var scr  = (auftragScript) obj.GetComponent(typeof(auftragScript));
 				writer.Write(scr.ID, "auftrag_ID_" + a);
 				writer.Write(scr.roomID, "auftrag_roomID_" + a);
 				writer.Write(scr.auftragspunkteMax, "auftrag_auftragspunkteMax_" + a);
@@ -281,11 +273,10 @@ public partial class saveScript : MonoBehaviour{
 		}
 
 		public virtual  void SaveProduktionsAuftraege ( ES2Writer writer ){
-			var a  = (int)0;
+			var a  = 0;
 			var produktionsAuftrag  = GameObject.FindGameObjectsWithTag("Produktionsauftrag");
-			a = 0;
-			foreach( var playerObject  in  produktionsAuftrag ){
-				var scr  = (produktionsAuftragScript) playerObject.GetComponent(typeof(produktionsAuftragScript));
+			foreach( var obj  in  produktionsAuftrag ){
+				var scr  = (produktionsAuftragScript) obj.GetComponent(typeof(produktionsAuftragScript));
 				writer.Write(scr.ID, "pauftrag_ID_" + a);
 				writer.Write(scr.roomID, "pauftrag_roomID_" + a);
 				writer.Write(scr.auftragspunkteMax, "pauftrag_auftragspunkteMax_" + a);
@@ -305,10 +296,9 @@ public partial class saveScript : MonoBehaviour{
 		/// tag, at most 100. Unlike auftrag, no typ is stored for these.
 		/// </summary>
 		public virtual  void LoadProduktionsAuftraege ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
+			var a  = 0;
+			GameObject obj = null;
 
-			a = 0;
 			// auto carries over between entries; an entry lacking the automatic tag reuses the
 			// previous entry's value, or false for the first.
 			var auto = false;
@@ -349,10 +339,9 @@ public partial class saveScript : MonoBehaviour{
 		/// tag, at most 100, creating each from prefab 5.
 		/// </summary>
 		public virtual  void LoadAuftraege ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
+			var a  = 0;
+			GameObject obj = null;
 
-			a = 0;
 			// As in the other loaders, auto carries over to an entry that has no automatic tag.
 			var auto = false;
 			while (a < 100){
@@ -395,18 +384,17 @@ public partial class saveScript : MonoBehaviour{
 		/// in LoadEngines.
 		/// </summary>
 		public virtual  void SaveEngines ( ES2Writer writer ){
-			var a  = (int)0;
+			var a  = 0;
 			var engines  = GameObject.FindGameObjectsWithTag("Engine");
 			writer.Write(engines.Length, "engine_anzahl");
-			a = 0;
-			foreach( var playerObject  in  engines ){
-				var scr  = (engineScript) playerObject.GetComponent(typeof(engineScript));
+			foreach( var obj  in  engines ){
+				var scr  = (engineScript) obj.GetComponent(typeof(engineScript));
 
-				 var i  =(long[]) new long[1];
-				 var j  =(int[]) new int[9];
-				 var f  =(float[]) new float[1];
-				 var s  =(string[]) new string[1];
-				 var id  =(bool[]) new bool[6];
+				 var i  = new long[1];
+				 var j  = new int[9];
+				 var f  = new float[1];
+				 var s  = new string[1];
+				 var id  = new bool[6];
 				j[0] = scr.ID;
 				j[1] = scr.roomID;
 				j[2] = scr.genre;
@@ -437,16 +425,15 @@ public partial class saveScript : MonoBehaviour{
 		}
 
 		public virtual  void LoadEngines ( ES2Reader reader , string filename){
-			var a  = (int)0;
-			var obj  =(GameObject) null;
+			var a  = 0;
+			GameObject obj = null;
 			var count  = reader.Read<int>("engine_anzahl");
-			a = 0;
 			while (a < count){
-				 var i  =(long[]) new long[1];
-				 var j  =(int[]) new int[9];
-				 var f  =(float[]) new float[1];
-				 var s  =(string[]) new string[1];
-				 var id  =(bool[]) new bool[6];
+				 var i  = new long[1];
+				 var j  = new int[9];
+				 var f  = new float[1];
+				 var s  = new string[1];
+				 var id  = new bool[6];
 
 				i = reader.ReadArray<long>("engine_dataL_" + a);
 				j = reader.ReadArray<int>("engine_dataI_" + a);
@@ -486,7 +473,7 @@ public partial class saveScript : MonoBehaviour{
 				// current size are dropped. For example, 40 saved flags with anzFeatures 45 gives
 				// indices 0–39 from the save and 40–44 false.
 				if( scr.features.Length != mS_.anzFeatures){
-					var old =(bool[]) new bool[scr.features.Length];
+					var old = new bool[scr.features.Length];
 					for(var b2= 0; b2 < old.Length; b2++){
 						old[b2] = scr.features[b2];
 					}
