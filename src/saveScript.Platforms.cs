@@ -1,72 +1,68 @@
-using System;
 public partial class saveScript : UnityEngine.MonoBehaviour
 {
     /// <summary>
-    /// Writes every object tagged "Platform" under keys built as prefix plus index. Boo's
-    /// op_Addition turns a string and an int into one string, so index 3 gives "plat_ID_3". Every
-    /// key written here must keep its name and type, because LoadPlatforms reads each one back by
-    /// that exact tag.
+    /// Writes every object tagged "Platform" under keys built as prefix plus index, so index 3
+    /// gives "plat_ID_3". Every key written here must keep its name and type, because
+    /// LoadPlatforms reads each one back by that exact tag.
     /// </summary>
     public virtual void SavePlatforms(ES2Writer writer)
     {
         int a = 0;
         UnityEngine.GameObject[] platformObjects = UnityEngine.GameObject.FindGameObjectsWithTag("Platform");
-        a = 0;
-        UnityEngine.GameObject ua;
+        UnityEngine.GameObject go;
         platformScript platObject;
         int g = 0;
-        UnityEngine.GameObject[] i = platformObjects;
         // The index a rises together with g, so the saved indexes are always 0, 1, 2 and so on
         // without gaps, which is what the loader's stopping rule needs. FindGameObjectsWithTag
         // gives no fixed order, so the index of a console may differ from one save to the next.
-        for (int j = ((System.Array)i).Length; g < j; g++)
+        for (int j = platformObjects.Length; g < j; g++)
         {
-            ua = i[g];
-            platObject = (platformScript)ua.GetComponent(typeof(platformScript));
+            go = platformObjects[g];
+            platObject = (platformScript)go.GetComponent(typeof(platformScript));
             // The ID is written first under each index, and the loader checks this tag to decide
             // whether an entry exists at all.
-            writer.Write<int>(platObject.ID, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_ID_", a));
-            writer.Write<float>(platObject.marketshare, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_marketshare_", a));
-            writer.Write<int>(platObject.jahr, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_jahr_", a));
-            writer.Write<int>(platObject.monat, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_monat_", a));
-            writer.Write<int>(platObject.woche, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_woche_", a));
-            writer.Write<int>(platObject.games, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_games_", a));
-            writer.Write<int>(platObject.verkauftInsgesamt, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_verkauftInsgesamt_", a));
-            writer.Write<int>(platObject.stars, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_stars_", a));
-            writer.Write<bool>(platObject.removed, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_removed_", a));
-            writer.Write<bool>(platObject.imBesitz, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_imBesitz_", a));
-            writer.Write<int>(platObject.verkaufteEinheitenOriginal, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_verkaufteEinheitenOriginal_", a));
-            writer.Write<bool>(platObject.player, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_player_", a));
-            writer.Write<bool>(platObject.complete, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_complete_", a));
-            writer.Write<int>(platObject.chip, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_chip_", a));
-            writer.Write<int>(platObject.controller, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_controller_", a));
-            writer.Write<int>(platObject.medium, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_medium_", a));
-            writer.Write<int>(platObject.design, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_design_", a));
-            writer.Write<int>(platObject.farbe, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_farbe_", a));
-            writer.Write<int>(platObject.devCosts, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_devCosts_", a));
-            writer.Write<int>(platObject.punkteMax, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_punkteMax_", a));
-            writer.Write<int>(platObject.punkte, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_punkte_", a));
-            writer.Write<int>(platObject.roomID, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_roomID_", a));
-            writer.Write<int>(platObject.preis, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_preis_", a));
-            writer.Write<int>(platObject.produktionsKosten, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_produktionsKosten_", a));
-            writer.Write<float>(platObject.qualitaet, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_qualitaet_", a));
-            writer.Write<string>(platObject.platformName, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_platformName_", a));
-            writer.Write<bool>(platObject.thirdparty, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_thirdparty_", a));
-            writer.Write<int>(platObject.bonus, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_bonus_", a));
+            writer.Write<int>(platObject.ID, "plat_ID_" + a);
+            writer.Write<float>(platObject.marketshare, "plat_marketshare_" + a);
+            writer.Write<int>(platObject.jahr, "plat_jahr_" + a);
+            writer.Write<int>(platObject.monat, "plat_monat_" + a);
+            writer.Write<int>(platObject.woche, "plat_woche_" + a);
+            writer.Write<int>(platObject.games, "plat_games_" + a);
+            writer.Write<int>(platObject.verkauftInsgesamt, "plat_verkauftInsgesamt_" + a);
+            writer.Write<int>(platObject.stars, "plat_stars_" + a);
+            writer.Write<bool>(platObject.removed, "plat_removed_" + a);
+            writer.Write<bool>(platObject.imBesitz, "plat_imBesitz_" + a);
+            writer.Write<int>(platObject.verkaufteEinheitenOriginal, "plat_verkaufteEinheitenOriginal_" + a);
+            writer.Write<bool>(platObject.player, "plat_player_" + a);
+            writer.Write<bool>(platObject.complete, "plat_complete_" + a);
+            writer.Write<int>(platObject.chip, "plat_chip_" + a);
+            writer.Write<int>(platObject.controller, "plat_controller_" + a);
+            writer.Write<int>(platObject.medium, "plat_medium_" + a);
+            writer.Write<int>(platObject.design, "plat_design_" + a);
+            writer.Write<int>(platObject.farbe, "plat_farbe_" + a);
+            writer.Write<int>(platObject.devCosts, "plat_devCosts_" + a);
+            writer.Write<int>(platObject.punkteMax, "plat_punkteMax_" + a);
+            writer.Write<int>(platObject.punkte, "plat_punkte_" + a);
+            writer.Write<int>(platObject.roomID, "plat_roomID_" + a);
+            writer.Write<int>(platObject.preis, "plat_preis_" + a);
+            writer.Write<int>(platObject.produktionsKosten, "plat_produktionsKosten_" + a);
+            writer.Write<float>(platObject.qualitaet, "plat_qualitaet_" + a);
+            writer.Write<string>(platObject.platformName, "plat_platformName_" + a);
+            writer.Write<bool>(platObject.thirdparty, "plat_thirdparty_" + a);
+            writer.Write<int>(platObject.bonus, "plat_bonus_" + a);
             // Production spending and revenue are stored as long, so the reader must use
             // Read<long> for them.
-            writer.Write<long>(platObject.ausgaben_produktion, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_ausgaben_produktion_", a));
-            writer.Write<long>(platObject.umsatz, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_umsatz_", a));
-            writer.Write<int>(platObject.start_qualitaet, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_start_qualitaet_", a));
-            writer.Write<bool>(platObject.autoPreis, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_autoPreis_", a));
-            writer.Write<int>(platObject.speicher, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_speicher_", a));
-            writer.Write<float>(platObject.pointsHardware, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_pointsHardware_", a));
-            writer.Write<int>(platObject.devKitPreis, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_devKitPreis_", a));
-            writer.Write<float>(platObject.marketing, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_marketing_", a));
+            writer.Write<long>(platObject.ausgaben_produktion, "plat_ausgaben_produktion_" + a);
+            writer.Write<long>(platObject.umsatz, "plat_umsatz_" + a);
+            writer.Write<int>(platObject.start_qualitaet, "plat_start_qualitaet_" + a);
+            writer.Write<bool>(platObject.autoPreis, "plat_autoPreis_" + a);
+            writer.Write<int>(platObject.speicher, "plat_speicher_" + a);
+            writer.Write<float>(platObject.pointsHardware, "plat_pointsHardware_" + a);
+            writer.Write<int>(platObject.devKitPreis, "plat_devKitPreis_" + a);
+            writer.Write<float>(platObject.marketing, "plat_marketing_" + a);
             // maxSize and isHandheld come last. The loader treats them as optional, so if a new
             // field is added it should be read the same way to keep older files loading.
-            writer.Write<int>(platObject.maxSize, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_maxSize_", a));
-            writer.Write<bool>(platObject.isHandheld, Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_isHandheld_", a));
+            writer.Write<int>(platObject.maxSize, "plat_maxSize_" + a);
+            writer.Write<bool>(platObject.isHandheld, "plat_isHandheld_" + a);
             a++;
         }
     }
@@ -80,55 +76,53 @@ public partial class saveScript : UnityEngine.MonoBehaviour
     {
         int a = 0;
         UnityEngine.GameObject[] gameObjects = UnityEngine.GameObject.FindGameObjectsWithTag("Platform_InWork");
-        a = 0;
         UnityEngine.GameObject go;
         platformScript platObject;
         int g = 0;
-        UnityEngine.GameObject[] i = gameObjects;
         // As above, the index a rises together with g, which keeps the "platIW_" indexes free of
         // gaps.
-        for (int j = ((System.Array)i).Length; g < j; g++)
+        for (int j = gameObjects.Length; g < j; g++)
         {
-            go = i[g];
+            go = gameObjects[g];
             platObject = (platformScript)go.GetComponent(typeof(platformScript));
-            writer.Write<int>(platObject.ID, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_ID_", a));
-            writer.Write<float>(platObject.marketshare, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_marketshare_", a));
-            writer.Write<int>(platObject.jahr, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_jahr_", a));
-            writer.Write<int>(platObject.monat, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_monat_", a));
-            writer.Write<int>(platObject.woche, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_woche_", a));
-            writer.Write<int>(platObject.games, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_games_", a));
-            writer.Write<int>(platObject.verkauftInsgesamt, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_verkauftInsgesamt_", a));
-            writer.Write<int>(platObject.stars, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_stars_", a));
-            writer.Write<bool>(platObject.removed, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_removed_", a));
-            writer.Write<bool>(platObject.imBesitz, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_imBesitz_", a));
-            writer.Write<int>(platObject.verkaufteEinheitenOriginal, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_verkaufteEinheitenOriginal_", a));
-            writer.Write<bool>(platObject.player, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_player_", a));
-            writer.Write<bool>(platObject.complete, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_complete_", a));
-            writer.Write<int>(platObject.chip, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_chip_", a));
-            writer.Write<int>(platObject.controller, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_controller_", a));
-            writer.Write<int>(platObject.medium, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_medium_", a));
-            writer.Write<int>(platObject.design, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_design_", a));
-            writer.Write<int>(platObject.farbe, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_farbe_", a));
-            writer.Write<int>(platObject.devCosts, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_devCosts_", a));
-            writer.Write<int>(platObject.punkteMax, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_punkteMax_", a));
-            writer.Write<int>(platObject.punkte, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_punkte_", a));
-            writer.Write<int>(platObject.roomID, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_roomID_", a));
-            writer.Write<int>(platObject.preis, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_preis_", a));
-            writer.Write<int>(platObject.produktionsKosten, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_produktionsKosten_", a));
-            writer.Write<float>(platObject.qualitaet, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_qualitaet_", a));
-            writer.Write<string>(platObject.platformName, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_platformName_", a));
-            writer.Write<bool>(platObject.thirdparty, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_thirdparty_", a));
-            writer.Write<int>(platObject.bonus, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_bonus_", a));
-            writer.Write<long>(platObject.ausgaben_produktion, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_ausgaben_produktion_", a));
-            writer.Write<long>(platObject.umsatz, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_umsatz_", a));
-            writer.Write<int>(platObject.start_qualitaet, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_start_qualitaet_", a));
-            writer.Write<bool>(platObject.autoPreis, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_autoPreis_", a));
-            writer.Write<int>(platObject.speicher, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_speicher_", a));
-            writer.Write<float>(platObject.pointsHardware, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_pointsHardware_", a));
-            writer.Write<int>(platObject.devKitPreis, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_devKitPreis_", a));
-            writer.Write<float>(platObject.marketing, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_marketing_", a));
-            writer.Write<int>(platObject.maxSize, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_maxSize_", a));
-            writer.Write<bool>(platObject.isHandheld, Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_isHandheld_", a));
+            writer.Write<int>(platObject.ID, "platIW_ID_" + a);
+            writer.Write<float>(platObject.marketshare, "platIW_marketshare_" + a);
+            writer.Write<int>(platObject.jahr, "platIW_jahr_" + a);
+            writer.Write<int>(platObject.monat, "platIW_monat_" + a);
+            writer.Write<int>(platObject.woche, "platIW_woche_" + a);
+            writer.Write<int>(platObject.games, "platIW_games_" + a);
+            writer.Write<int>(platObject.verkauftInsgesamt, "platIW_verkauftInsgesamt_" + a);
+            writer.Write<int>(platObject.stars, "platIW_stars_" + a);
+            writer.Write<bool>(platObject.removed, "platIW_removed_" + a);
+            writer.Write<bool>(platObject.imBesitz, "platIW_imBesitz_" + a);
+            writer.Write<int>(platObject.verkaufteEinheitenOriginal, "platIW_verkaufteEinheitenOriginal_" + a);
+            writer.Write<bool>(platObject.player, "platIW_player_" + a);
+            writer.Write<bool>(platObject.complete, "platIW_complete_" + a);
+            writer.Write<int>(platObject.chip, "platIW_chip_" + a);
+            writer.Write<int>(platObject.controller, "platIW_controller_" + a);
+            writer.Write<int>(platObject.medium, "platIW_medium_" + a);
+            writer.Write<int>(platObject.design, "platIW_design_" + a);
+            writer.Write<int>(platObject.farbe, "platIW_farbe_" + a);
+            writer.Write<int>(platObject.devCosts, "platIW_devCosts_" + a);
+            writer.Write<int>(platObject.punkteMax, "platIW_punkteMax_" + a);
+            writer.Write<int>(platObject.punkte, "platIW_punkte_" + a);
+            writer.Write<int>(platObject.roomID, "platIW_roomID_" + a);
+            writer.Write<int>(platObject.preis, "platIW_preis_" + a);
+            writer.Write<int>(platObject.produktionsKosten, "platIW_produktionsKosten_" + a);
+            writer.Write<float>(platObject.qualitaet, "platIW_qualitaet_" + a);
+            writer.Write<string>(platObject.platformName, "platIW_platformName_" + a);
+            writer.Write<bool>(platObject.thirdparty, "platIW_thirdparty_" + a);
+            writer.Write<int>(platObject.bonus, "platIW_bonus_" + a);
+            writer.Write<long>(platObject.ausgaben_produktion, "platIW_ausgaben_produktion_" + a);
+            writer.Write<long>(platObject.umsatz, "platIW_umsatz_" + a);
+            writer.Write<int>(platObject.start_qualitaet, "platIW_start_qualitaet_" + a);
+            writer.Write<bool>(platObject.autoPreis, "platIW_autoPreis_" + a);
+            writer.Write<int>(platObject.speicher, "platIW_speicher_" + a);
+            writer.Write<float>(platObject.pointsHardware, "platIW_pointsHardware_" + a);
+            writer.Write<int>(platObject.devKitPreis, "platIW_devKitPreis_" + a);
+            writer.Write<float>(platObject.marketing, "platIW_marketing_" + a);
+            writer.Write<int>(platObject.maxSize, "platIW_maxSize_" + a);
+            writer.Write<bool>(platObject.isHandheld, "platIW_isHandheld_" + a);
             a++;
         }
     }
@@ -140,9 +134,7 @@ public partial class saveScript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void LoadPlatforms(ES2Reader reader, string filename)
     {
-        bool checkPlayer = true;
         int a = 0;
-        a = 0;
         int plat_ID;
         float plat_marketshare;
         int plat_jahr;
@@ -179,70 +171,70 @@ public partial class saveScript : UnityEngine.MonoBehaviour
         float plat_pointsHardware;
         int plat_devKitPreis;
         float plat_marketing;
-        int plat_maxSize = default(int);
-        bool plat_isHandheld = default(bool);
+        int plat_maxSize = 0;
+        bool plat_isHandheld = false;
         for (; a < 300; a++)
         {
             // Loading stops at the first index with no "plat_ID_" tag. Indexes must therefore run
             // without gaps from 0, which SavePlatforms guarantees by counting a up once per
             // object. The loop also stops at 300, so any entries past index 299 are never
             // restored.
-            if (!ES2.Exists(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(filename, "?tag=plat_ID_"), a))) return;
-            plat_ID = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_ID_", a));
-            plat_marketshare = reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_marketshare_", a));
-            plat_jahr = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_jahr_", a));
-            plat_monat = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_monat_", a));
-            plat_woche = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_woche_", a));
-            plat_games = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_games_", a));
-            plat_verkauftInsgesamt = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_verkauftInsgesamt_", a));
-            plat_stars = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_stars_", a));
-            plat_removed = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_removed_", a));
-            plat_imBesitz = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_imBesitz_", a));
-            plat_verkaufteEinheitenOriginal = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_verkaufteEinheitenOriginal_", a));
-            plat_player = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_player_", a));
-            plat_complete = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_complete_", a));
-            plat_chip = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_chip_", a));
-            plat_controller = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_controller_", a));
-            plat_medium = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_medium_", a));
-            plat_design = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_design_", a));
-            plat_farbe = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_farbe_", a));
-            plat_devCosts = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_devCosts_", a));
-            plat_punkteMax = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_punkteMax_", a));
-            plat_punkte = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_punkte_", a));
-            plat_roomID = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_roomID_", a));
-            plat_preis = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_preis_", a));
-            plat_produktionsKosten = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_produktionsKosten_", a));
+            if (!ES2.Exists(filename + "?tag=plat_ID_" + a)) return;
+            plat_ID = reader.Read<int>("plat_ID_" + a);
+            plat_marketshare = reader.Read<float>("plat_marketshare_" + a);
+            plat_jahr = reader.Read<int>("plat_jahr_" + a);
+            plat_monat = reader.Read<int>("plat_monat_" + a);
+            plat_woche = reader.Read<int>("plat_woche_" + a);
+            plat_games = reader.Read<int>("plat_games_" + a);
+            plat_verkauftInsgesamt = reader.Read<int>("plat_verkauftInsgesamt_" + a);
+            plat_stars = reader.Read<int>("plat_stars_" + a);
+            plat_removed = reader.Read<bool>("plat_removed_" + a);
+            plat_imBesitz = reader.Read<bool>("plat_imBesitz_" + a);
+            plat_verkaufteEinheitenOriginal = reader.Read<int>("plat_verkaufteEinheitenOriginal_" + a);
+            plat_player = reader.Read<bool>("plat_player_" + a);
+            plat_complete = reader.Read<bool>("plat_complete_" + a);
+            plat_chip = reader.Read<int>("plat_chip_" + a);
+            plat_controller = reader.Read<int>("plat_controller_" + a);
+            plat_medium = reader.Read<int>("plat_medium_" + a);
+            plat_design = reader.Read<int>("plat_design_" + a);
+            plat_farbe = reader.Read<int>("plat_farbe_" + a);
+            plat_devCosts = reader.Read<int>("plat_devCosts_" + a);
+            plat_punkteMax = reader.Read<int>("plat_punkteMax_" + a);
+            plat_punkte = reader.Read<int>("plat_punkte_" + a);
+            plat_roomID = reader.Read<int>("plat_roomID_" + a);
+            plat_preis = reader.Read<int>("plat_preis_" + a);
+            plat_produktionsKosten = reader.Read<int>("plat_produktionsKosten_" + a);
             // Quality is stored as a float but kept as an int here, so the cast truncates toward
             // zero: a saved 72.9 loads as 72. The save side must keep writing a float, or this
             // Read<float> will not match the stored type.
-            plat_qualitaet = (int)reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_qualitaet_", a));
-            plat_platformName = reader.Read<string>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_platformName_", a));
-            plat_thirdparty = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_thirdparty_", a));
-            plat_bonus = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_bonus_", a));
-            plat_ausgaben_produktion = reader.Read<long>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_ausgaben_produktion_", a));
-            plat_umsatz = reader.Read<long>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_umsatz_", a));
-            plat_start_qualitaet = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_start_qualitaet_", a));
-            plat_autoPreis = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_autoPreis_", a));
-            plat_speicher = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_speicher_", a));
-            plat_pointsHardware = reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_pointsHardware_", a));
-            plat_devKitPreis = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_devKitPreis_", a));
-            plat_marketing = reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_marketing_", a));
+            plat_qualitaet = (int)reader.Read<float>("plat_qualitaet_" + a);
+            plat_platformName = reader.Read<string>("plat_platformName_" + a);
+            plat_thirdparty = reader.Read<bool>("plat_thirdparty_" + a);
+            plat_bonus = reader.Read<int>("plat_bonus_" + a);
+            plat_ausgaben_produktion = reader.Read<long>("plat_ausgaben_produktion_" + a);
+            plat_umsatz = reader.Read<long>("plat_umsatz_" + a);
+            plat_start_qualitaet = reader.Read<int>("plat_start_qualitaet_" + a);
+            plat_autoPreis = reader.Read<bool>("plat_autoPreis_" + a);
+            plat_speicher = reader.Read<int>("plat_speicher_" + a);
+            plat_pointsHardware = reader.Read<float>("plat_pointsHardware_" + a);
+            plat_devKitPreis = reader.Read<int>("plat_devKitPreis_" + a);
+            plat_marketing = reader.Read<float>("plat_marketing_" + a);
             // maxSize and isHandheld are read only if their tags exist, so older save files
             // without these entries still load. The values stay in variables declared outside the
             // loop.
-            if (ES2.Exists(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(filename, "?tag=plat_maxSize_"), a))) plat_maxSize = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_maxSize_", a));
-            if (ES2.Exists(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(filename, "?tag=plat_isHandheld_"), a))) plat_isHandheld = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("plat_isHandheld_", a));
+            if (ES2.Exists(filename + "?tag=plat_maxSize_" + a)) plat_maxSize = reader.Read<int>("plat_maxSize_" + a);
+            if (ES2.Exists(filename + "?tag=plat_isHandheld_" + a)) plat_isHandheld = reader.Read<bool>("plat_isHandheld_" + a);
             UnityEngine.GameObject go;
             // Non-player consoles take the prefab at ID - 1, so a saved ID must be at least 1 and
             // no larger than the length of mS_.prefabsPlatforms. Player-built consoles always
             // start from prefab 0 and get their look from the saved parts further down.
-            if (!plat_player) go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[plat_ID - 1], new UnityEngine.Vector3(((float)0), ((float)0), ((float)0)), UnityEngine.Quaternion.identity);
-            else go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[0], new UnityEngine.Vector3(((float)0), ((float)0), ((float)0)), UnityEngine.Quaternion.identity);
+            if (!plat_player) go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[plat_ID - 1], new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity);
+            else go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[0], new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity);
             platformScript platObject = (platformScript)go.GetComponent(typeof(platformScript));
             platObject.ID = plat_ID;
             // The object name is rebuilt from the ID, for example "PLATFORM_12". Finished consoles
             // are renamed this way, but consoles still in development are not.
-            go.name = Boo.Lang.Runtime.RuntimeServices.op_Addition("PLATFORM_", platObject.ID.ToString());
+            go.name = "PLATFORM_" + platObject.ID;
             platObject.marketshare = plat_marketshare;
             platObject.jahr = plat_jahr;
             platObject.monat = plat_monat;
@@ -256,7 +248,7 @@ public partial class saveScript : UnityEngine.MonoBehaviour
             platObject.player = plat_player;
             // For player consoles, devKosten is zeroed on load. Other consoles keep whatever value
             // their prefab carries.
-            if (plat_player == checkPlayer) platObject.devKosten = 0;
+            if (plat_player) platObject.devKosten = 0;
             platObject.complete = plat_complete;
             platObject.chip = plat_chip;
             platObject.controller = plat_controller;
@@ -281,22 +273,22 @@ public partial class saveScript : UnityEngine.MonoBehaviour
             platObject.pointsHardware = plat_pointsHardware;
             platObject.devKitPreis = plat_devKitPreis;
             platObject.marketing = plat_marketing;
-            // The saved maxSize is applied only to player consoles, and line 251 then replaces it
-            // with GetMaxSize() after the sprite is set. Other consoles keep the maxSize from
-            // their prefab.
-            if (plat_player == checkPlayer) platObject.maxSize = plat_maxSize;
+            // The saved maxSize is applied only to player consoles, and the last line of the loop
+            // then replaces it with GetMaxSize() after the sprite is set. Other consoles keep the
+            // maxSize from their prefab.
+            if (plat_player) platObject.maxSize = plat_maxSize;
             // SetNewPic runs for every console before the player-only SetSprite, so a player
             // console gets its sprite from the restored chip, design and colour fields on top of
             // the picture.
             platObject.SetNewPic();
             // The saved name is applied only to player consoles. Other consoles keep the name from
             // their prefab, which ties them to the prefab chosen by ID.
-            if (plat_player == checkPlayer)
+            if (plat_player)
             {
                 platObject.SetSprite();
                 platObject.platformName = plat_platformName;
             }
-            if (plat_player == checkPlayer) platObject.maxSize = platObject.GetMaxSize();
+            if (plat_player) platObject.maxSize = platObject.GetMaxSize();
         }
     }
 
@@ -306,9 +298,7 @@ public partial class saveScript : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void LoadPlatformsInWork(ES2Reader reader, string filename)
     {
-        bool checkPlayer = true;
         int a = 0;
-        a = 0;
         int plat_ID;
         float plat_marketshare;
         int plat_jahr;
@@ -345,59 +335,59 @@ public partial class saveScript : UnityEngine.MonoBehaviour
         float plat_pointsHardware;
         int plat_devKitPreis;
         float plat_marketing;
-        int plat_maxSize = default(int);
-        bool plat_isHandheld = default(bool);
+        int plat_maxSize = 0;
+        bool plat_isHandheld = false;
         for (; a < 300; a++)
         {
             // This uses the same stopping rule as the finished-console loader, but with the
             // "platIW_" prefix. The first missing index ends the load, and at most 300 entries are
             // read.
-            if (!ES2.Exists(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(filename, "?tag=platIW_ID_"), a))) return;
-            plat_ID = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_ID_", a));
-            plat_marketshare = reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_marketshare_", a));
-            plat_jahr = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_jahr_", a));
-            plat_monat = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_monat_", a));
-            plat_woche = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_woche_", a));
-            plat_games = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_games_", a));
-            plat_verkauftInsgesamt = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_verkauftInsgesamt_", a));
-            plat_stars = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_stars_", a));
-            plat_removed = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_removed_", a));
-            plat_imBesitz = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_imBesitz_", a));
-            plat_verkaufteEinheitenOriginal = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_verkaufteEinheitenOriginal_", a));
-            plat_player = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_player_", a));
-            plat_complete = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_complete_", a));
-            plat_chip = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_chip_", a));
-            plat_controller = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_controller_", a));
-            plat_medium = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_medium_", a));
-            plat_design = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_design_", a));
-            plat_farbe = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_farbe_", a));
-            plat_devCosts = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_devCosts_", a));
-            plat_punkteMax = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_punkteMax_", a));
-            plat_punkte = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_punkte_", a));
-            plat_roomID = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_roomID_", a));
-            plat_preis = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_preis_", a));
-            plat_produktionsKosten = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_produktionsKosten_", a));
+            if (!ES2.Exists(filename + "?tag=platIW_ID_" + a)) return;
+            plat_ID = reader.Read<int>("platIW_ID_" + a);
+            plat_marketshare = reader.Read<float>("platIW_marketshare_" + a);
+            plat_jahr = reader.Read<int>("platIW_jahr_" + a);
+            plat_monat = reader.Read<int>("platIW_monat_" + a);
+            plat_woche = reader.Read<int>("platIW_woche_" + a);
+            plat_games = reader.Read<int>("platIW_games_" + a);
+            plat_verkauftInsgesamt = reader.Read<int>("platIW_verkauftInsgesamt_" + a);
+            plat_stars = reader.Read<int>("platIW_stars_" + a);
+            plat_removed = reader.Read<bool>("platIW_removed_" + a);
+            plat_imBesitz = reader.Read<bool>("platIW_imBesitz_" + a);
+            plat_verkaufteEinheitenOriginal = reader.Read<int>("platIW_verkaufteEinheitenOriginal_" + a);
+            plat_player = reader.Read<bool>("platIW_player_" + a);
+            plat_complete = reader.Read<bool>("platIW_complete_" + a);
+            plat_chip = reader.Read<int>("platIW_chip_" + a);
+            plat_controller = reader.Read<int>("platIW_controller_" + a);
+            plat_medium = reader.Read<int>("platIW_medium_" + a);
+            plat_design = reader.Read<int>("platIW_design_" + a);
+            plat_farbe = reader.Read<int>("platIW_farbe_" + a);
+            plat_devCosts = reader.Read<int>("platIW_devCosts_" + a);
+            plat_punkteMax = reader.Read<int>("platIW_punkteMax_" + a);
+            plat_punkte = reader.Read<int>("platIW_punkte_" + a);
+            plat_roomID = reader.Read<int>("platIW_roomID_" + a);
+            plat_preis = reader.Read<int>("platIW_preis_" + a);
+            plat_produktionsKosten = reader.Read<int>("platIW_produktionsKosten_" + a);
             // The stored float is truncated to an int here in the same way, so a saved 55.5
             // becomes 55.
-            plat_qualitaet = (int)reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_qualitaet_", a));
-            plat_platformName = reader.Read<string>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_platformName_", a));
-            plat_thirdparty = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_thirdparty_", a));
-            plat_bonus = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_bonus_", a));
-            plat_ausgaben_produktion = reader.Read<long>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_ausgaben_produktion_", a));
-            plat_umsatz = reader.Read<long>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_umsatz_", a));
-            plat_start_qualitaet = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_start_qualitaet_", a));
-            plat_autoPreis = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_autoPreis_", a));
-            plat_speicher = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_speicher_", a));
-            plat_pointsHardware = reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_pointsHardware_", a));
-            plat_devKitPreis = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_devKitPreis_", a));
-            plat_marketing = reader.Read<float>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_marketing_", a));
+            plat_qualitaet = (int)reader.Read<float>("platIW_qualitaet_" + a);
+            plat_platformName = reader.Read<string>("platIW_platformName_" + a);
+            plat_thirdparty = reader.Read<bool>("platIW_thirdparty_" + a);
+            plat_bonus = reader.Read<int>("platIW_bonus_" + a);
+            plat_ausgaben_produktion = reader.Read<long>("platIW_ausgaben_produktion_" + a);
+            plat_umsatz = reader.Read<long>("platIW_umsatz_" + a);
+            plat_start_qualitaet = reader.Read<int>("platIW_start_qualitaet_" + a);
+            plat_autoPreis = reader.Read<bool>("platIW_autoPreis_" + a);
+            plat_speicher = reader.Read<int>("platIW_speicher_" + a);
+            plat_pointsHardware = reader.Read<float>("platIW_pointsHardware_" + a);
+            plat_devKitPreis = reader.Read<int>("platIW_devKitPreis_" + a);
+            plat_marketing = reader.Read<float>("platIW_marketing_" + a);
             // These fields are optional for the same reason as in LoadPlatforms: older save files
             // have no maxSize or isHandheld tags for these entries.
-            if (ES2.Exists(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(filename, "?tag=platIW_maxSize_"), a))) plat_maxSize = reader.Read<int>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_maxSize_", a));
-            if (ES2.Exists(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(filename, "?tag=platIW_isHandheld_"), a))) plat_isHandheld = reader.Read<bool>(Boo.Lang.Runtime.RuntimeServices.op_Addition("platIW_isHandheld_", a));
+            if (ES2.Exists(filename + "?tag=platIW_maxSize_" + a)) plat_maxSize = reader.Read<int>("platIW_maxSize_" + a);
+            if (ES2.Exists(filename + "?tag=platIW_isHandheld_" + a)) plat_isHandheld = reader.Read<bool>("platIW_isHandheld_" + a);
             // Every console still in development starts from prefab 0, whoever owns it. No ID - 1
             // lookup happens, so the ID here does not need to match a prefab.
-            UnityEngine.GameObject go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[0], new UnityEngine.Vector3(((float)0), ((float)0), ((float)0)), UnityEngine.Quaternion.identity);
+            UnityEngine.GameObject go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[0], new UnityEngine.Vector3(0, 0, 0), UnityEngine.Quaternion.identity);
             // The tag is set to "Platform_InWork" so that SavePlatformsInWork finds this object on
             // the next save and keeps it apart from finished consoles, which are saved under the
             // "plat_" keys.
@@ -439,14 +429,14 @@ public partial class saveScript : UnityEngine.MonoBehaviour
             platObject.pointsHardware = plat_pointsHardware;
             platObject.devKitPreis = plat_devKitPreis;
             platObject.marketing = plat_marketing;
-            if (plat_player == checkPlayer) platObject.maxSize = plat_maxSize;
+            if (plat_player) platObject.maxSize = plat_maxSize;
             // Unlike finished consoles, SetSprite and the saved name are applied here to every
             // console in development, not only the player's.
             platObject.SetSprite();
             platObject.platformName = plat_platformName;
             // maxSize is recomputed with GetMaxSize() for player consoles after the sprite is set,
             // so the saved value only matters until this line runs.
-            if (plat_player == checkPlayer) platObject.maxSize = platObject.GetMaxSize();
+            if (plat_player) platObject.maxSize = platObject.GetMaxSize();
         }
     }
 }
