@@ -156,9 +156,9 @@ public partial class statistikScript : MonoBehaviour
         // A result of exactly zero counts as non-negative and is shown in black. Only a loss uses
         // colors[5].
         if (jbBilanz >= 0)
-            ((Text) ((Text) GUI_Jahresbilanz_Objects[18].GetComponent(typeof(Text))).GetComponent<Text>()).color = Color.black;
+            ((Text) GUI_Jahresbilanz_Objects[18].GetComponent(typeof(Text))).color = Color.black;
         else
-            ((Text) ((Text) GUI_Jahresbilanz_Objects[18].GetComponent(typeof(Text))).GetComponent<Text>()).color = mS_.colors[5];
+            ((Text) GUI_Jahresbilanz_Objects[18].GetComponent(typeof(Text))).color = mS_.colors[5];
     }
 
     /// <summary>
@@ -197,9 +197,9 @@ public partial class statistikScript : MonoBehaviour
         // Zero balance is black and only a negative month uses colors[5], matching the yearly
         // view.
         if (mbBilanz >= 0)
-            ((Text) ((Text) GUI_Monatsbilanz_Objects[18].GetComponent(typeof(Text))).GetComponent<Text>()).color = Color.black;
+            ((Text) GUI_Monatsbilanz_Objects[18].GetComponent(typeof(Text))).color = Color.black;
         else
-            ((Text) ((Text) GUI_Monatsbilanz_Objects[18].GetComponent(typeof(Text))).GetComponent<Text>()).color = mS_.colors[5];
+            ((Text) GUI_Monatsbilanz_Objects[18].GetComponent(typeof(Text))).color = mS_.colors[5];
     }
 
     public virtual void GUI_Alle_Skills_Verteilen()
@@ -208,10 +208,9 @@ public partial class statistikScript : MonoBehaviour
 
     public virtual void GUI_Wirklich_Back_To_Windows(string button)
     {
-        string str = button;
-        if (str == "NEIN")
+        if (button == "NEIN")
             mS_.menuState = 209;
-        else if (str == "JA")
+        else if (button == "JA")
         {
             Application.Quit();
         }
@@ -219,8 +218,7 @@ public partial class statistikScript : MonoBehaviour
 
     public virtual void GUI_Wirklich_Spiel_beenden(string button)
     {
-        string str = button;
-        if (str == "NEIN")
+        if (button == "NEIN")
         {
             // "No" returns to the screen that opened this dialog: state 80 goes back to 209, and
             // state 135 goes back to 134.
@@ -230,7 +228,7 @@ public partial class statistikScript : MonoBehaviour
             if (mS_.menuState == 135)
                 mS_.menuState = 134;
         }
-        else if (str == "JA")
+        else if (button == "JA")
         {
             // The menu state is reset before the scene reloads, so the main scene starts with no
             // dialog open.
@@ -244,10 +242,9 @@ public partial class statistikScript : MonoBehaviour
         ((Text) GUI_Save_Game_Really_Objects[0].GetComponent(typeof(Text))).text = tS_.text[527] + (this.saveSlotBuffer + 1);
         ((Text) GUI_Save_Game_Really_Objects[1].GetComponent(typeof(Text))).text = mS_.saveS_.LoadSlot(this.saveSlotBuffer);
 
-        string str = button;
-        if (str == "NEIN")
+        if (button == "NEIN")
             mS_.menuState = 78;
-        else if (str == "JA")
+        else if (button == "JA")
         {
             // Close the dialog before writing the save.
             mS_.menuState = 0;
@@ -257,8 +254,7 @@ public partial class statistikScript : MonoBehaviour
 
     public virtual void GUI_Wirklich_Alle_Saves_Loeschen(string button)
     {
-        string str = button;
-        if (str == "JA")
+        if (button == "JA")
         {
             mS_.saveS_.DeleteSave(0);
             mS_.saveS_.DeleteSave(1);
@@ -274,7 +270,7 @@ public partial class statistikScript : MonoBehaviour
             this.LoadSlotStrings();
             mS_.menuState = 78;
         }
-        else if (str == "NEIN")
+        else if (button == "NEIN")
             mS_.menuState = 78;
     }
 
@@ -289,8 +285,7 @@ public partial class statistikScript : MonoBehaviour
 
         ((Text) this.wl_saveName.GetComponent(typeof(Text))).text = mS_.saveS_.LoadSlot(this.saveSlotLoeschenBuffer);
 
-        string str6 = button;
-        if (str6 == "JA")
+        if (button == "JA")
         {
             mS_.saveS_.DeleteSave(this.saveSlotLoeschenBuffer);
             // The return screen depends on where the dialog was opened: state 151 goes back to 79
@@ -304,7 +299,7 @@ public partial class statistikScript : MonoBehaviour
             // Refresh the cached labels after deleting so the list reflects the empty slot.
             this.LoadSlotStrings();
         }
-        else if (str6 == "NEIN")
+        else if (button == "NEIN")
         {
             if (mS_.menuState == 151)
                 mS_.menuState = 79;
@@ -316,8 +311,7 @@ public partial class statistikScript : MonoBehaviour
 
     public virtual void GUI_Save_Game(string button)
     {
-        string str = button;
-        if (str == "ALLE")
+        if (button == "ALLE")
             mS_.menuState = 260;
     }
 
@@ -341,10 +335,9 @@ public partial class statistikScript : MonoBehaviour
     /// </summary>
     public virtual void Engine_Settings(string button)
     {
-        string str = button;
-        if (str == "CANCEL")
+        if (button == "CANCEL")
             mS_.menuState = 81;
-        else if (str == "JA")
+        else if (button == "JA")
         {
             mS_.menuState = 81;
             string str2 = ((InputField) Engine_Settings_Objects[2].GetComponent(typeof(InputField))).text;
@@ -374,7 +367,6 @@ public partial class statistikScript : MonoBehaviour
             this.saveS_ = (saveScript) this.GetComponent(typeof(saveScript));
 
         int num = 0;
-        num = 0;
         // Reads slots 0 to 6, matching the seven-entry arrays. Slot 99 is not cached.
         while (num < 7)
         {
@@ -386,13 +378,12 @@ public partial class statistikScript : MonoBehaviour
 
     public virtual void GUI_Load_Game(string button)
     {
-        string str = button;
-        if (str == "EXIT")
+        if (button == "EXIT")
         {
-            Scene messendScene = SceneManager.GetActiveScene();
+            Scene scene = SceneManager.GetActiveScene();
 
             // Exit returns to state 37 when in the main scene, and to state 209 anywhere else.
-            if (messendScene.name == "sceneMain")
+            if (scene.name == "sceneMain")
                 mS_.menuState = 37;
             else
                 mS_.menuState = 209;
@@ -401,82 +392,80 @@ public partial class statistikScript : MonoBehaviour
 
     public virtual void GUI_MeineGames_Umsatz_Init()
     {
-        bool flag = true;
-        UnityScript.Lang.Array array = null;
-        GameObject[] objectArray = null;
+        UnityScript.Lang.Array gewinne = null;
+        GameObject[] games = null;
         gameScript script = null;
-        int num = 0;
+        int rang = 0;
         // Clear previously built rows first, otherwise reopening the screen would append a second
         // copy of the list.
         this.RemoveAllChilds(GUI_MeineGames_Umsatz_Objects[0]);
-        array = new UnityScript.Lang.Array();
+        gewinne = new UnityScript.Lang.Array();
         // Only objects tagged "Game" are considered, and only released games owned by the player
         // enter the ranking.
-        objectArray = GameObject.FindGameObjectsWithTag("Game");
-        foreach (GameObject obj2 in objectArray)
+        games = GameObject.FindGameObjectsWithTag("Game");
+        foreach (GameObject obj in games)
         {
-            script = (gameScript) obj2.GetComponent(typeof(gameScript));
-            if (script.veroeffentlicht == flag && script.playerGame == flag)
+            script = (gameScript) obj.GetComponent(typeof(gameScript));
+            if (script.veroeffentlicht && script.playerGame)
             {
-                long num2 = script.GetGewinn();
-                array.Push(num2);
+                long gewinn = script.GetGewinn();
+                gewinne.Push(gewinn);
             }
         }
         // Ascending sort followed by Reverse gives a descending ranking, so the most profitable
         // game is listed as number 1.
-        array.Sort();
-        array.Reverse();
-        long num3 = -1L;
+        gewinne.Sort();
+        gewinne.Reverse();
+        long letzterGewinn = -1L;
 
-        System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(array);
+        System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(gewinne);
         while (enumerator.MoveNext())
         {
             object current = enumerator.Current;
             // The sorted list holds one entry per game, so equal profits appear several times in a
             // row. The inner loop already emits every game with that profit, so repeats of the
-            // previous value are skipped to avoid listing the same games twice. num3 starts at -1
-            // as the "no previous value" marker.
-            if (!RuntimeServices.EqualityOperator(num3, current))
+            // previous value are skipped to avoid listing the same games twice. letzterGewinn starts
+            // at -1 as the "no previous value" marker.
+            if (!RuntimeServices.EqualityOperator(letzterGewinn, current))
             {
                 // Scan all games again to find the ones whose profit matches the current ranked
                 // value. The published and player filters must match the first pass, or rows would
                 // be missing or added.
-                GameObject[] objectArray2 = objectArray;
-                foreach (GameObject obj3 in objectArray2)
+                foreach (GameObject obj in games)
                 {
-                    script = (gameScript) obj3.GetComponent(typeof(gameScript));
-                    long num4 = script.GetGewinn();
-                    if (script.veroeffentlicht == flag && script.playerGame == flag && RuntimeServices.EqualityOperator(num4, current))
+                    script = (gameScript) obj.GetComponent(typeof(gameScript));
+                    long gewinn = script.GetGewinn();
+                    if (script.veroeffentlicht && script.playerGame && RuntimeServices.EqualityOperator(gewinn, current))
                     {
                         // The rank counter runs across every emitted row, so tied games get
                         // consecutive ranks rather than a shared one. For example, profits 500,
                         // 300, 300 are shown as 1., 2., 3.
-                        num++;
-                        GameObject obj4 = (GameObject) UnityEngine.Object.Instantiate<GameObject>(mS_.prefabsGUI[13 ]);
-                        obj4.transform.SetParent(this.GUI_MeineGames_Umsatz_Objects[0].transform, false);
-                        MG_Umsatz umsatz = (MG_Umsatz) obj4.GetComponent(typeof(MG_Umsatz));
+                        rang++;
+                        GameObject zeile = UnityEngine.Object.Instantiate<GameObject>(mS_.prefabsGUI[13]);
+                        zeile.transform.SetParent(this.GUI_MeineGames_Umsatz_Objects[0].transform, false);
+                        MG_Umsatz umsatz = (MG_Umsatz) zeile.GetComponent(typeof(MG_Umsatz));
                         umsatz.gS_ = script;
-                        ((Text) umsatz.objects[0].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition(num.ToString(), ".");
+                        ((Text) umsatz.objects[0].GetComponent(typeof(Text))).text = rang + ".";
                         ((Text) umsatz.objects[1].GetComponent(typeof(Text))).text = script.gameName;
-                        ((Text) umsatz.objects[2].GetComponent(typeof(Text))).text = RuntimeServices.op_Addition("$", mS_.GetMoney(num4));
+                        ((Text) umsatz.objects[2].GetComponent(typeof(Text))).text = "$" + mS_.GetMoney(gewinn);
                         // The marker in objects[3] stays only for games with an npcID set.
                         // Otherwise it is destroyed, not just hidden, so the row has no leftover
                         // element.
-                        if (script.npcID != -1 && script.playerGame == flag)
+                        if (script.npcID != -1 && script.playerGame)
                             umsatz.objects[3].SetActive(true);
                         else
                             UnityEngine.Object.Destroy(umsatz.objects[3]);
 
                         // Negative profit is drawn in the warning colour. Zero and positive keep
                         // the prefab's default colour.
-                        if (num4 < 0)
-                            ((Text) ((Text) umsatz.objects[2].GetComponent(typeof(Text))).GetComponent<Text>()).color = mS_.colors[5];
+                        if (gewinn < 0)
+                            ((Text) umsatz.objects[2].GetComponent(typeof(Text))).color = mS_.colors[5];
                     }
                 }
             }
             // Remember this value so the next entry can be compared against it for the duplicate
             // check above.
-            num3 = RuntimeServices.UnboxInt64(current);
+            letzterGewinn = RuntimeServices.UnboxInt64(current);
             UnityRuntimeServices.Update(enumerator, current);
         }
         // NoEntry receives the container after it is filled, so it can react when no rows were
@@ -486,8 +475,7 @@ public partial class statistikScript : MonoBehaviour
 
     public virtual void GUI_MeineGames_Umsatz(string button)
     {
-        string str = button;
-        if (str == "CANCEL")
+        if (button == "CANCEL")
         {
             mS_.menuState = 108;
             // Rows are removed on cancel so the list does not stay populated while the menu is

@@ -10,8 +10,6 @@ namespace Boo.Lang.Runtime
 {
     public static class RuntimeServices
     {
-        public static string op_Addition(string lhs, object rhs) => lhs + Convert.ToString(rhs, CultureInfo.InvariantCulture);
-
         public static bool EqualityOperator(object lhs, object rhs)
         {
             if (lhs is IConvertible && rhs is IConvertible && !(lhs is string) && !(rhs is string))
