@@ -1814,11 +1814,11 @@ public class eventScript : MonoBehaviour
     /// </summary>
     public void AddEngine(int i)
     {
-        int iD = ((engineScript)mS_.prefabsEngines[i].GetComponent(typeof(engineScript))).ID;
-        GameObject gameObject = GameObject.Find("ENGINE_" + iD);
+        int id = ((engineScript)mS_.prefabsEngines[i].GetComponent(typeof(engineScript))).ID;
+        GameObject vorhanden = GameObject.Find("ENGINE_" + id);
         // An engine object with this ID name is already in the scene, for example from a loaded
         // game, so nothing is duplicated.
-        if ((bool)gameObject)
+        if (vorhanden)
         {
             return;
         }
@@ -1829,8 +1829,8 @@ public class eventScript : MonoBehaviour
         }
         // The engine is spawned far outside the play area. It is a data-carrying object rather
         // than something visible.
-        GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabsEngines[i], new Vector3(9999f, 9999f, 9999f), Quaternion.identity);
-        engineScript engineScript = (engineScript)gameObject2.GetComponent(typeof(engineScript));
+        GameObject go = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabsEngines[i], new Vector3(9999f, 9999f, 9999f), Quaternion.identity);
+        engineScript engineScript = (engineScript)go.GetComponent(typeof(engineScript));
         engineScript.jahr = bufJahr;
         engineScript.monat = bufMonat;
         // The release date is set before features are assigned.
@@ -1856,7 +1856,7 @@ public class eventScript : MonoBehaviour
     /// </summary>
     public void AddPlatformSpielstart(int i)
     {
-        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[i], new Vector3(9999f, 9999f, 9999f), Quaternion.identity);
+        UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[i], new Vector3(9999f, 9999f, 9999f), Quaternion.identity);
     }
 
     /// <summary>
@@ -1867,16 +1867,16 @@ public class eventScript : MonoBehaviour
     /// </summary>
     public void AddPlatform(int i)
     {
-        int iD = ((platformScript)mS_.prefabsPlatforms[i].GetComponent(typeof(platformScript))).ID;
-        GameObject gameObject = GameObject.Find("PLATFORM_" + iD);
-        if ((bool)gameObject)
+        int id = ((platformScript)mS_.prefabsPlatforms[i].GetComponent(typeof(platformScript))).ID;
+        GameObject vorhanden = GameObject.Find("PLATFORM_" + id);
+        if (vorhanden)
         {
             return;
         }
-        GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[i], new Vector3(9999f, 9999f, 9999f), Quaternion.identity);
-        if ((bool)gameObject2)
+        GameObject go = (GameObject)UnityEngine.Object.Instantiate(mS_.prefabsPlatforms[i], new Vector3(9999f, 9999f, 9999f), Quaternion.identity);
+        if (go)
         {
-            platformScript platformScript = (platformScript)gameObject2.GetComponent(typeof(platformScript));
+            platformScript platformScript = (platformScript)go.GetComponent(typeof(platformScript));
             // The launch message is skipped in week 1 of month 1 of year 1, so platforms released
             // on the very first tick do not flood the start of a new game with notices.
             if (correctDate && (mS_.jahr != 1 || mS_.monat != 1 || mS_.woche != 1))
@@ -1918,7 +1918,7 @@ public class eventScript : MonoBehaviour
         for (int length = scriptPlatforms.Length; num < length; num++)
         {
             platformScript platformScript3 = scriptPlatforms[num];
-            if ((bool)(UnityEngine.Object)platformScript3)
+            if (platformScript3)
             {
                 platformScript3.GetMarketshare();
             }
@@ -1947,7 +1947,7 @@ public class eventScript : MonoBehaviour
             yield break;
         }
         platformScript pS = (platformScript)goP.GetComponent(typeof(platformScript));
-        if ((bool)(UnityEngine.Object)pS && !pS.removed)
+        if (pS && !pS.removed)
         {
             pS.removed = true;
             // A zero share takes it out of the market before the recalculation below.
@@ -1962,11 +1962,10 @@ public class eventScript : MonoBehaviour
             // to platform 17 so that they keep a valid target.
             array = GameObject.FindGameObjectsWithTag("Auftragsspiel");
             int j = 0;
-            GameObject[] array2 = array;
-            int num = array2.Length;
+            int num = array.Length;
             while (j < num)
             {
-                auftragsspielScript auftragsspielScript = (auftragsspielScript)array2[j].GetComponent(typeof(auftragsspielScript));
+                auftragsspielScript auftragsspielScript = (auftragsspielScript)array[j].GetComponent(typeof(auftragsspielScript));
                 if (auftragsspielScript.platform == pS.ID)
                 {
                     auftragsspielScript.platform = 17;
@@ -1977,10 +1976,9 @@ public class eventScript : MonoBehaviour
         // Shares are recomputed even when nothing was removed, which is harmless because the
         // recomputation is idempotent over the current arrays.
         lS_.CreateArrays();
-        platformScript[] array3 = lS_.scriptPlatforms;
-        foreach (platformScript platformScript2 in array3)
+        foreach (platformScript platformScript2 in lS_.scriptPlatforms)
         {
-            if ((bool)(UnityEngine.Object)platformScript2)
+            if (platformScript2)
             {
                 platformScript2.GetMarketshare();
             }
