@@ -247,8 +247,6 @@ public class immobilienScript : MonoBehaviour
 
 		yield return new WaitForSeconds(3);
 
-		AsyncOperation async=null;
-
 		// Index-to-scene mapping is not in order: index 0 loads scene002 and index 1 loads
 		// scene001. BerechneMonatskosten inverts this table, so both must change together.
 		switch (selectedImmobilie)

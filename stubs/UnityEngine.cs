@@ -183,8 +183,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public class AsyncOperation { }
-
     public static class Time
     {
         public static float deltaTime => Engine.frameTime;
